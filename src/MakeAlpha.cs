@@ -1,0 +1,59 @@
+using UnityEngine;
+using System.Collections.Generic;
+public class MakeAlpha : MonoBehaviour {
+
+	//私有成员
+	private static float timerBegin;
+	private static float timerEnd;
+	private List<Material> mats;
+	private Color[] cs;
+	private float value=-0.99f;
+	
+	//公共成员
+	public float InvincibleTime = 1.5f;
+	
+	// Use this for initialization
+	void Start () {
+		timerBegin = Time.time;
+		timerEnd = Time.time + InvincibleTime;
+		cs=new Color[renderer.materials.Length];
+		mats=new List<Material>();
+		for(int i=0;i<renderer.materials.Length;i++)
+		{
+			mats.Add(renderer.materials[i]);
+			cs[i]=renderer.materials[i].color;
+		}
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		//如果时间还未超出开始计时时间和持续时间之和
+		if(Time.time < timerEnd)
+		{
+			//如果持续时间大于等于动画时间长度+开始计时时间
+			if(Time.time > timerBegin + 0.1f)
+			{
+				//修改Alpha的值实现闪烁
+				for(int i=0;i<mats.Count;i++)
+				{
+					cs[i].a += value;
+					mats[i].color = cs[i];
+				}
+				timerBegin = Time.time;
+				value = -value;
+			}
+		}
+		else
+		{
+			for(int i=0;i<mats.Count;i++)
+			{
+				cs[i].a = 1.0f;
+				mats[i].color = cs[i];
+			}
+			
+			Destroy(this);
+		}
+		
+	}
+}
