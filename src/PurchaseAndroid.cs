@@ -165,6 +165,8 @@ public class PurchaseAndroid : MonoBehaviour {
 	//消费完毕或是消费错误会产生回调，回调函数名称必须是AndroidCallback,回调至游戏程序，根据msg类型进行道具增加
 	public void AndroidCallback(string msg)
 	{
+		//有了回答就关闭购买等待界面
+		global::Purchase.m_stateID = global::Purchase.StateID.MAIN;
 		switch(msg)
 		{
 		case "com.Jalrerix.bbracing.lightning":
