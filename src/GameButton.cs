@@ -61,7 +61,7 @@ public class GameButton : MonoBehaviour {
 				&& v.y < transform.position.y+transform.lossyScale.y/2)
 				{								
 					//进入进一步处理放开按钮的位置
-					if(pressed && GameDatas.currentGameType == GameType.EVERLASTING_MOD)
+					if(pressed && GameDatas.currentGameType == GameDatas.GameType.EndlessTime)
 					{
 						ScendToAndroid.Instance.scend(ScendToAndroid.Instance.againbutton);
 						//转变按钮功能
