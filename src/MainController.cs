@@ -29,8 +29,9 @@ public class MainController : MonoBehaviour
 	{
 		if (GAMESTATE == 1)
 		{
-			drived_mile += speed * Time.deltaTime;
-			GameDatas.CAR_MOVED_DISTANCE[GameDatas.USING_CAR_INDEX] += speed * Time.deltaTime;
+			float distance = speed * Time.deltaTime;
+			drived_mile += distance;
+			GameDatas.CAR_MOVED_DISTANCE[GameDatas.USING_CAR_INDEX] += distance;
 		}
 	}
 
