@@ -24,8 +24,8 @@ public class TestTime : MonoBehaviour
         {
             targetTime = powerLastSaveTime.AddSeconds(powerUpdateTime);
             // Takes five characters from index 3 of the TimeSpan string, which is the "mm:ss" part
-            // of "hh:mm:ss".
-            String str = targetTime.Subtract(DateTime.Now).ToString().Substring(3,5);
+            // of "hh:mm:ss". Once the target time has passed, the span is zero, not negative.
+            String str = (DateTime.Now >= targetTime ? TimeSpan.Zero : targetTime.Subtract(DateTime.Now)).ToString().Substring(3,5);
 
             if (DateTime.Now >= targetTime)
             {

@@ -15,6 +15,7 @@ public class UI_Sign : MonoBehaviour
 	public void SetActive()
 	{
 		dayInfo.SetActive(false);
+		deactive.SetActive(false);
 		active.SetActive(true);
 	}
 	public void SetDeActive()
