@@ -30,18 +30,18 @@ public class UI_Distance : MonoBehaviour
 	{
 		// The ratio is clamped to 1 so that Substring gets a non-negative length. Example: at half
 		// the distance, 50 characters remain.
-		float tmp0=mc.drived_mile/LevelData.Level_Distance[GameDatas.selectLVIndex];
-        if (tmp0 > 1)
+		float progress=mc.drived_mile/LevelData.Level_Distance[GameDatas.selectLVIndex];
+        if (progress > 1)
         {
-            tmp0 = 1;
+            progress = 1;
         }
 		// strW must be at least 100 characters long.
-		blackText.text=GameDatas.strW.Substring(0,(int)((1-tmp0)*100));
-		float tmp=moveBarPosX*tmp0;
-        if (tmp > moveBarPosX)
+		blackText.text=GameDatas.strW.Substring(0,(int)((1-progress)*100));
+		float barOffset=moveBarPosX*progress;
+        if (barOffset > moveBarPosX)
         {
-            tmp = moveBarPosX;
+            barOffset = moveBarPosX;
         }
-		moveBar.transform.position=new Vector3(originPos.x+tmp-3,originPos.y,originPos.z);
+		moveBar.transform.position=new Vector3(originPos.x+barOffset-3,originPos.y,originPos.z);
 	}
 }

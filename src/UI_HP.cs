@@ -19,10 +19,10 @@ public class UI_HP : MonoBehaviour
 	
 	// Update is called once per frame
 	void Update () {
-        // Example: 30 of 120 HP gives tmp 25, so 75 characters are shown. HP above base or below 0
-        // would push Substring out of range.
-        int tmp = (int)(((float)mc.sp.car_real_hp / (float)mc.sp.car_basic_hp) * 100);
-        text.text = GameDatas.strW.Substring(0, 100 - tmp);
+        // Example: 30 of 120 HP gives hpPercent 25, so 75 characters are shown. HP above base or
+        // below 0 would push Substring out of range.
+        int hpPercent = (int)(((float)mc.sp.car_real_hp / mc.sp.car_basic_hp) * 100);
+        text.text = GameDatas.strW.Substring(0, 100 - hpPercent);
 		hptext.text=X_ReadXml.getInstance().getString("life")+"           "+mc.sp.car_real_hp+"/"+mc.sp.car_basic_hp;
 	}
 }
