@@ -6,8 +6,8 @@ public class MakeAlpha : MonoBehaviour {
 	private static float timerBegin;
 	private static float timerEnd;
 	private List<Material> mats;
-	private Color[] cs;
-	private float value=-0.99f;
+	private Color[] colors;
+	private float alphaStep=-0.99f;
 	
 	//公共成员
 	public float InvincibleTime = 1.5f;
@@ -16,12 +16,12 @@ public class MakeAlpha : MonoBehaviour {
 	void Start () {
 		timerBegin = Time.time;
 		timerEnd = Time.time + InvincibleTime;
-		cs=new Color[renderer.materials.Length];
+		colors=new Color[renderer.materials.Length];
 		mats=new List<Material>();
 		for(int i=0;i<renderer.materials.Length;i++)
 		{
 			mats.Add(renderer.materials[i]);
-			cs[i]=renderer.materials[i].color;
+			colors[i]=renderer.materials[i].color;
 		}
 		
 	}
@@ -37,19 +37,19 @@ public class MakeAlpha : MonoBehaviour {
 				//修改Alpha的值实现闪烁
 				for(int i=0;i<mats.Count;i++)
 				{
-					cs[i].a += value;
-					mats[i].color = cs[i];
+					colors[i].a += alphaStep;
+					mats[i].color = colors[i];
 				}
 				timerBegin = Time.time;
-				value = -value;
+				alphaStep = -alphaStep;
 			}
 		}
 		else
 		{
 			for(int i=0;i<mats.Count;i++)
 			{
-				cs[i].a = 1.0f;
-				mats[i].color = cs[i];
+				colors[i].a = 1.0f;
+				mats[i].color = colors[i];
 			}
 			
 			Destroy(this);
