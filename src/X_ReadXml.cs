@@ -44,7 +44,7 @@ public class X_ReadXml{
 		TextAsset xmlText=Resources.Load("Language/english") as TextAsset;
         // This parse sits outside the try, so malformed XML or a missing asset throws to the
         // caller.
-        xmlDoc.LoadXml(xmlText.text.ToString().Trim());
+        xmlDoc.LoadXml(xmlText.text.Trim());
 		
 		try {
 			XmlNode root=xmlDoc.SelectSingleNode("root");
