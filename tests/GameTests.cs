@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// The play scene's jobs, reached from the menu as a player reaches them.
+// The play scene, reached from the menu as a player reaches it.
 public class GameTests : Run
 {
 	static MainController Game { get { return GameObject.Find("GameController").GetComponent<MainController>(); } }

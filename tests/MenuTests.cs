@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// The menu scene's jobs, from the start, as a player clicks them.
+// The menu scene, from the start, as a player clicks through it.
 public class MenuTests : Run
 {
 	static MenuController Menu { get { return MenuController.Instance; } }
